@@ -31,7 +31,7 @@ public class CanvasLevelSelection : MonoBehaviour {
 
 		clickcounter = 0;
 		canClick = true;
-		LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked");
+		LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked", 1);
 		InitialSetup ();
 		CheckLevelUnlocked ();
 	} 

@@ -92,6 +92,7 @@ public class LevelComplete : MonoBehaviour
         CurrentLevel = PlayerPrefs.GetInt("Level");
         
         UpdateMoney();
+        EntryAnimation();
         Invoke("ActivatePrizeText", 1f);
 
         NextLevel = CurrentLevel + 1;

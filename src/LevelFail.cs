@@ -71,6 +71,7 @@ public class LevelFail : MonoBehaviour
         GuiTextureSizer(playermoney_panel, 260, 60);
 
         UpdateMoney();
+        EntryAnimation();
         // The coin label is turned on one second after start, once the entry animation has had
         // time to begin.
         Invoke("ActivatePrizeText", 1f);

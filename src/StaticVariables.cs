@@ -1,0 +1,3 @@
+public class StaticVariables {
+	public static bool sv_bIsFromGame;
+}

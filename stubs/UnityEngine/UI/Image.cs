@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.UI.Image (Unity is not available here).
+namespace UnityEngine.UI
+{
+    public class Image : Behaviour
+    {
+    }
+}
