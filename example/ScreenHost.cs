@@ -39,6 +39,7 @@ public static class ScreenHost
         foreach (var o in PlayerLoop.objects.ToArray())
             Object.Destroy(o);
         PlayerPrefs.DeleteAll();
+        Input.touches = new Touch[0];
         foreach (var pref in prefs.Select(p => p.Split('=', 2)))
         {
             if (int.TryParse(pref[1], out int number))

@@ -48,6 +48,5 @@ public class ButtonTests : ScreenTest
         Touches((64, 64, TouchPhase.Began));
         Find("Button").SetActive(false);
         Assert.False(Fire1);
-        Input.touches = new Touch[0];
     }
 }

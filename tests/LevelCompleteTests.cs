@@ -13,6 +13,7 @@ public class LevelCompleteTests : ScreenTest
         Assert.Equal(bonus.ToString(), Text("BonusScore"));
         Assert.Equal((150 + bonus).ToString(), Text("TotalScore"));
         Assert.Equal((150 + bonus).ToString(), Text("playerMoney"));
+        Assert.True(Find("playerMoney").activeSelf);
         Assert.Equal(100 + bonus, PlayerPrefs.GetInt("BestScore"));
         Assert.Contains("Leaderboard score " + (100 + bonus), Log);
         Assert.Contains("Achievement 9 unlocked", Log);

@@ -65,13 +65,13 @@ public class LevelSelectionTests : ScreenTest
     [Fact]
     public void Unlocked_levels_load_through_Loading_and_locked_ones_do_nothing()
     {
-        Open("LevelSelection", "LevelsUnlocked=3");
-        ScreenHost.Act("OnButtonClick:Level4");
+        Open("LevelSelection");
+        ScreenHost.Act("OnButtonClick:Level2");
         ScreenHost.Play(1);
         Assert.False(ScreenHost.ended);
-        ScreenHost.Act("OnButtonClick:Level3");
+        ScreenHost.Act("OnButtonClick:Level1");
         ScreenHost.Play(1);
-        Assert.Contains("Loads scene Loading\nWould load scene Level3", Log);
+        Assert.Contains("Loads scene Loading\nWould load scene Level1", Log);
 
         Open("LevelSelection");
         ScreenHost.Act("OnButtonClick:BackBTN");
