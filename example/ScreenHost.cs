@@ -87,6 +87,7 @@ public static class ScreenHost
             // A label sits on its own button object, which the shop hides.
             if (value is Text)
                 o.transform.parent = new GameObject(field.Name + "Button").transform;
+            // Hidden in the scene until the script shows them.
             if (field.Name is "PrevBTN" or "playerMoney")
                 o.SetActive(false);
             field.SetValue(script, value);
