@@ -94,7 +94,7 @@ public static class ScreenHost
         }
     }
 
-    /// <summary>Level1 to Level30, four to a 1080-wide page, each with its lock.</summary>
+    /// <summary>Level1 to Level30 in Maingroup, each with its lock.</summary>
     private static LockChecker[] LevelButtons(Transform group)
     {
         var checkers = new LockChecker[30];
@@ -102,7 +102,6 @@ public static class ScreenHost
         {
             var level = new GameObject("Level" + (i + 1));
             level.transform.parent = group;
-            level.transform.localPosition = new Vector3(i / 4 * 1080 + i % 4 * 250, 0, 0);
             checkers[i] = level.AddComponent<LockChecker>();
             checkers[i].lockImage = new GameObject(level.name + "Lock");
             checkers[i].lockImage.transform.parent = level.transform;
