@@ -251,15 +251,17 @@ public class LevelComplete : MonoBehaviour
 
         if (Input.GetMouseButtonDown(0))
         {
-            // A tap inside the rate popup only logs; HideRating is never reached from input.
+            // Rate Yes and No both close the popup.
             if (showrating)
             {
                 if (RateMe_Yes.GetScreenRect().Contains(Input.mousePosition))
                 {
+                    HideRating();
                     Debug.Log("RateYes");
                 }
                 if (RateMe_No.GetScreenRect().Contains(Input.mousePosition))
                 {
+                    HideRating();
                     Debug.Log("RateNo");
                 }
             }
@@ -306,9 +308,7 @@ public class LevelComplete : MonoBehaviour
 
     private void HideShare()
     {
-        // This clears showrating, not showShare, so the share hit test in Update stays active
-        // after the popup is hidden.
-        showrating = false;
+        showShare = false;
         ShareText.enabled = false;
         iTween.FadeTo(RateMe_Faded.gameObject, iTween.Hash("a", 0, "time", 0.5f, "delay", 0.1f, "easetype",
             iTween.EaseType.linear));
@@ -388,7 +388,8 @@ public class LevelComplete : MonoBehaviour
                 SocialButtonEvents.Instance.BtnAct_LikeGame();
                 OnButtonClick(Like.gameObject);
             }
-            else if (WatchVideoBTN2X.GetScreenRect().Contains(Input.mousePosition))
+            else if (WatchVideoBTN2X.GetScreenRect().Contains(Input.mousePosition) &&
+                     WatchVideoBTN2X.gameObject.activeInHierarchy)
             {
                 AdsManager.Instance.ShowRewardedVideo(RewardType.Multiplier);
                 OnButtonClick(WatchVideoBTN2X.gameObject);

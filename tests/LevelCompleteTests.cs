@@ -53,6 +53,11 @@ public class LevelCompleteTests : ScreenTest
         Assert.Equal(2 * total, PlayerPrefs.GetInt("TotalScore"));
         Assert.Equal((2 * total).ToString(), Text("TotalScore"));
         Assert.False(Find("WatchVideoBTN2X").activeSelf);
+        ScreenHost.Click("WatchVideoBTN2X");
+        Assert.Equal(2 * total, PlayerPrefs.GetInt("TotalScore"));
+        ((LevelComplete)ScreenHost.script).showrating = true;
+        ScreenHost.Click("RateMe_No");
+        Assert.False(((LevelComplete)ScreenHost.script).showrating);
         ScreenHost.Click("Share");
         ScreenHost.Click("MGames");
         ScreenHost.Click("Like");
