@@ -19,12 +19,10 @@ public class CanvasLevelSelection : MonoBehaviour {
 	public GameObject PrevBTN;
 	public int clickcounter;
 	private int LevelsUnlocked;
-	private int temp;
+	private int levelNumber;
 
 	public Image mImg_unlockLevels;
 	public LockChecker[] script_lockCheckArray; 
-
-	private string Temp1;
 
 
 	void Awake() {
@@ -82,8 +80,7 @@ public class CanvasLevelSelection : MonoBehaviour {
 
 			// Substring(5) drops the "Level" prefix, so "Level12" becomes 12. Only levels up to
 			// LevelsUnlocked load, and canClick is not checked here.
-			Temp1 = string.Empty + str.Substring (5);
-			if (int.TryParse (Temp1, out temp) && temp <= LevelsUnlocked) {
+			if (int.TryParse (str.Substring (5), out levelNumber) && levelNumber <= LevelsUnlocked) {
 
 				StartCoroutine(RequestToLoadLevel(str, "Loading"));
 			}
