@@ -91,8 +91,7 @@ public class InAppsButtonHandler : MonoBehaviour {
 
 	string InAppTextPrice(int buttonId){
 		// Shows the stored price keyed by product id, or "Buy" until a price has been saved.
-		string price = PlayerPrefs.GetString(AdsManager.Instance.productIds[buttonId].id, "Buy");
-		return price;
+		return PlayerPrefs.GetString(AdsManager.Instance.productIds[buttonId].id, "Buy");
 	}
 
 
