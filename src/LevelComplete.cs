@@ -97,9 +97,9 @@ public class LevelComplete : MonoBehaviour
 
         NextLevel = CurrentLevel + 1;
 
-        // Random.Range with two ints excludes the upper bound, so the multiplier is 4 or 5 and
-        // RoundToInt changes nothing; level 3 gives a bonus of 120 or 150.
-        Bonus = CurrentLevel*10*Mathf.RoundToInt(Random.Range(4, 6));
+        // Random.Range with two ints excludes the upper bound, so the multiplier is 4 or 5; level 3
+        // gives a bonus of 120 or 150.
+        Bonus = CurrentLevel*10*Random.Range(4, 6);
 
 
         // The level score and bonus are added to the saved total each time this screen starts, so
@@ -134,12 +134,12 @@ public class LevelComplete : MonoBehaviour
         ButtonTextureSizer(Home, 106, 106);
         ButtonTextureSizer(Replay, 106, 106);
 
-        GuiTextureSizer(RateMe_Faded, 1280, 800);
+        GuiTextureSizer(RateMe_Faded, buildTexPageWidth, buildTexPageHeight);
         GuiTextureSizer(RateMe_Popup, 770, 427);
         GuiTextureSizer(RateMe_Yes, 130, 62);
         GuiTextureSizer(RateMe_No, 66, 62);
 
-        GuiTextureSizer(RateMe_Faded, 1280, 800);
+        GuiTextureSizer(RateMe_Faded, buildTexPageWidth, buildTexPageHeight);
         GuiTextureSizer(ShareMe_Popup, 770, 427);
         GuiTextureSizer(ShareMe_Yes, 130, 62);
         GuiTextureSizer(ShareMe_No, 66, 62);
